@@ -44,15 +44,12 @@ namespace IBM.RPA.MetaBot.File
 
         public static string GetFileContentAsBase64String(string filePath)
         {
-            byte[] content = System.IO.File.ReadAllBytes(filePath);
-            string base64Content = Convert.ToBase64String(content);
-            return base64Content;
+            return Convert.ToBase64String(System.IO.File.ReadAllBytes(filePath));
         }
 
         public static string GetFileContentAsString(string filePath, string encoding)
         {
-            string content = System.IO.File.ReadAllText(filePath, FileHelper.GetEncoding(encoding));
-            return content;
+            return System.IO.File.ReadAllText(filePath, GetEncoding(encoding));
         }
 
         public static string WriteBase64StringToTemporaryFile(string base64Content, string fileExtension)
